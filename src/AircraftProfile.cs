@@ -1,5 +1,4 @@
 using UnityEngine;
-using AircraftProfileNames;
 
 /// <summary>
 /// Holds type figures and weights in kilograms and lengths in metres; the constructor chooses which

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using static UIQuickbarAudioButton;
-using static UIQuickbarBrightnessButton;
 
 public class AmbientAudioManager : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using System;
-using UnityEngine.EventSystems;
 using Code.Data_Management.FMC_Code.Core.ConfigurationDataScripting;
 
 public class FMCClearButton : FMCUIButton, IFMCClickable

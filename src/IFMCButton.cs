@@ -1,0 +1,6 @@
+/*
+ * Marks a button of the FMC keypad.
+ */
+public interface IFMCButton
+{
+}
