@@ -23,8 +23,7 @@ public sealed class AircraftProfile
     private float LEMAC_arm_m = 14;
 
     /// <summary>
-    /// Set by the Configure methods; fuel_max_kgs below is never changed for other types, so
-    /// GetMaxFuel_kgs always returns the smaller type's figure.
+    /// Set by the Configure methods and returned by GetMaxFuel_kgs.
     /// </summary>
     public float _MAX_FUEL_KGS;
     public float _TOW;
@@ -114,7 +113,7 @@ public sealed class AircraftProfile
     
     public float GetMaxFuel_kgs()
     {
-        return fuel_max_kgs;
+        return _MAX_FUEL_KGS;
     }
 
     public float GetPaxArm_m()

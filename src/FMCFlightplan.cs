@@ -161,11 +161,11 @@ public class FMCFlightplan : MonoBehaviour, IFMCQuerier
             .dataValue = json[0].ident + "/" + json[1].ident;
 
         // Handle co-route auto-clearing
-            string coRouteDepAirportIcao = GlobalFlightData.Instance._flightplanProfile.GetRoute().GetCompanyRoute().GetCoRouteDep().ident;
-            string coRouteArrAirportIcao = GlobalFlightData.Instance._flightplanProfile.GetRoute().GetCompanyRoute().GetCoRouteArr().ident;
+            string coRouteDepAirportIcao = GlobalFlightData.Instance._flightplanProfile.GetRoute().GetCompanyRoute().GetCoRouteDep()?.ident;
+            string coRouteArrAirportIcao = GlobalFlightData.Instance._flightplanProfile.GetRoute().GetCompanyRoute().GetCoRouteArr()?.ident;
 
-            // The company route is erased if either departure or arrival differs from it. This is
-            // an OR check, so a change to both airports also erases it.
+            // The company route is erased if either departure or arrival differs from it, or when
+            // there is none yet. This is an OR check, so a change to both airports also erases it.
             bool depStatement = json[0].ident != coRouteDepAirportIcao;
             bool arrStatement = json[1].ident != coRouteArrAirportIcao;
             

@@ -234,6 +234,13 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
 
     protected virtual void FMCPageLoadListener(FMCPage page)
     {
+        if (OnAppropriatePage())
+        {
+            foreach (FMCScreenUIElement reader in GetAppropriateWaypointReaders())
+            {
+                if (!slaveReaders.Contains(reader)) LockReader(reader);
+            }
+        }
         UpdateWaypoints();
     }
     #endregion

@@ -29,10 +29,9 @@ public class FMCStringUtility
             if (x.Contains(@"\n")){x = x.Replace(@"\n", " ");}
             if (x.Contains(@"\t")){x = x.Replace(@"\t", " ");}
         }
-        // When both angle brackets are present, only '<' is replaced, because of the else.
         if (x.Contains(('<')))
             x = x.Replace("<", " ");
-        else if (x.Contains('>'))
+        if (x.Contains('>'))
             x = x.Replace(">", " ");
         // Replace runs once, so runs of four or more spaces can still leave double spaces.
         if (x.Contains("  "))
@@ -113,7 +112,7 @@ public class FMCStringUtility
     }
 
     /// <summary>
-    /// Returns feet as the level times 1000, for example "FL350" gives 350000. Returns 0 for any
+    /// Returns feet as the level times 100, for example "FL350" gives 35000. Returns 0 for any
     /// string not in FLnnn form.
     /// </summary>
     public static int ConvertToCruiseInt(string FL_STRING)
@@ -126,7 +125,7 @@ public class FMCStringUtility
             string justints = FL_STRING.Substring(2, 3);
 
             int output = int.Parse(justints);
-            return output * 1000;
+            return output * 100;
         }
         else
             return 0;

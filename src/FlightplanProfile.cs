@@ -135,8 +135,8 @@ public class FlightplanProfile
 
     public string GetCruiseFLFormatted()
     {
-        // Divides by 100, so the value is kept as feet; for example 35000 gives "FL350".
-        int FL = cruiseFL/100;
+        // The value is kept as the flight level number; for example 350 gives "FL350".
+        int FL = cruiseFL;
         string FL_formatted = FL.ToString();
         FL_formatted = FL_formatted.Insert(0, "FL");
 
@@ -471,9 +471,9 @@ public class FlightplanProfile
                 _route.GetCompanyRoute().SetCoRouteID(AirportsDB.GetAirport(corte_splits[0]), AirportsDB.GetAirport(corte_splits[1]));
                 break;
             case FmclrButton.FmcFunc.SetAltnCorte:
-                // The match keeps its leading "/", so Insert(4) splits three characters in and the
-                // stored ID and first part begin with "/"; with no match Insert throws.
-                string AltcoRouteIdMatchResult = Regex.Match(input, "/"+FMCRegex.coRteIdRegex).Value; //coROUTE is of XXXX#### format
+                // The ID follows the "/" without it, so Insert(4) splits it into its two idents;
+                // with no match Insert throws.
+                string AltcoRouteIdMatchResult = Regex.Match(input, "(?<=/)"+FMCRegex.coRteIdRegex).Value; //coROUTE is of XXXX#### format
                 string AltcoRouteIdSeparated = AltcoRouteIdMatchResult.Insert(4, "/");
                 string[] altcorte_splits = FMCStringUtility.Separate(AltcoRouteIdSeparated, '/');
                 SetAltCoRouteID(AltcoRouteIdMatchResult, altcorte_splits[0], altcorte_splits[1]);

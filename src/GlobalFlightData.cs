@@ -1,3 +1,4 @@
+using Code.AMFMC_Code.Flight_Plan;
 using TMPro;
 using UnityEngine;
 
@@ -35,8 +36,23 @@ public class GlobalFlightData : MonoBehaviour
         FPSheetUIText.text = GetFlightPlanSheetString();
     }
 
+    /// <summary>
+    /// A few short lines from the flight plan; an airport not yet entered shows blank.
+    /// </summary>
     public string GetFlightPlanSheetString()
     {
-        return "";
+        FlightplanProfile fp = _flightplanProfile;
+        FlightplanRoute route = fp.GetRoute();
+        CompanyRoute coRoute = route.GetCompanyRoute();
+        int tripHours = FMCStringUtility.MinutesToHoursMinutes(fp.GetTripTimeMinutes(), out int tripMinutes);
+
+        string sheet = "FLT " + fp.GetFlightNumber() + "  " + _aircraftProfile._aircraftName;
+        sheet += "\nFROM/TO " + route.GetDepartureAirport()?.ident + "/" + route.GetArrivalAirport()?.ident + "  ALTN " + route.GetAlternateAirport()?.ident;
+        sheet += "\nCO RTE " + (coRoute.CorruptedData() ? "" : coRoute.GetCoRouteID());
+        sheet += "\nCRZ " + fp.GetCruiseFLFormatted() + "  CI " + fp.GetCostIndex();
+        sheet += "\nBLOCK " + fp.GetBlockFuel() + "  TRIP/TIME " + FMCStringUtility.GET_FUEL_TIME_FORMAT(fp.GetTrip_fuel(), tripHours, tripMinutes);
+        sheet += "\nZFW/ZFWCG " + fp.GetZeroFuelWeight() + "/" + fp.GetZeroFuelWeightCG();
+        sheet += "\nPAX " + fp.GetPaxCount() + "  CARGO " + fp.GetCargo_kg();
+        return sheet;
     }
 }
