@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -60,10 +61,17 @@ public class StringUtilityTests
     }
 
     [Fact]
-    public void DataTypePairing()
+    public void FormatTablePairsEachEntryWithItsType()
     {
-        StringFMCDataPair pair = FMCStringUtility.GetFmcDataPair("OERK");
-        Assert.Equal(("OERK", FMCInputProcessor.FMCDataType.Airport), (pair.rawString, pair.fmcData));
-        Assert.Equal(FMCInputProcessor.FMCDataType.FlightLevel, FMCStringUtility.GetFMCDataForString("FL350"));
+        string[] entries = { "OERK/OEJN/OEMA", "OERK", "33R", "OERKOEJN", "OEMA/OEJNOEMA", "FL350", "-5", "12.5", "1/UP1.5", "5.2/0130", "61.5/25.0", "SVA123", "FL35", "12.55" };
+        FMCInputProcessor.FMCDataType[] types =
+        {
+            FMCInputProcessor.FMCDataType.DepartureArrival, FMCInputProcessor.FMCDataType.Airport, FMCInputProcessor.FMCDataType.Runway,
+            FMCInputProcessor.FMCDataType.CoRoute, FMCInputProcessor.FMCDataType.AltnCoRoute, FMCInputProcessor.FMCDataType.FlightLevel,
+            FMCInputProcessor.FMCDataType.Integer, FMCInputProcessor.FMCDataType.Fuel, FMCInputProcessor.FMCDataType.FlapsThs,
+            FMCInputProcessor.FMCDataType.FuelTime, FMCInputProcessor.FMCDataType.WeightCG, FMCInputProcessor.FMCDataType.Alphanumeric,
+            FMCInputProcessor.FMCDataType.Alphanumeric, FMCInputProcessor.FMCDataType.Unknown
+        };
+        Assert.Equal(types, FMCStringUtility.GetFMCDataPair(entries).Select(p => p.fmcData));
     }
 }
