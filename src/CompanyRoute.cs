@@ -28,11 +28,11 @@ public class CompanyRoute
     private string BuildCoRouteID()
     {
         // Missing ends are filled from the current flight plan's departure and arrival; this needs
-        // GlobalFlightData.Instance and both route airports set, otherwise reading ident throws.
+        // GlobalFlightData.Instance, and an end the flight plan lacks stays missing.
         if (CorruptedData())
         {
-            _CoRouteDepartureAirport = AirportsDB.GetAirport(GlobalFlightData.Instance._flightplanProfile.GetRoute().GetDepartureAirport().ident);
-            _CoRouteArrivalAirport = AirportsDB.GetAirport(GlobalFlightData.Instance._flightplanProfile.GetRoute().GetArrivalAirport().ident);
+            _CoRouteDepartureAirport = AirportsDB.GetAirport(GlobalFlightData.Instance._flightplanProfile.GetRoute().GetDepartureAirport()?.ident);
+            _CoRouteArrivalAirport = AirportsDB.GetAirport(GlobalFlightData.Instance._flightplanProfile.GetRoute().GetArrivalAirport()?.ident);
         }
 
         if (CorruptedData())

@@ -74,6 +74,11 @@ public static class FMCInputProcessor
             case FmclrButton.FmcFunc.SetRunway:
                 AirportsDB.Query(CreateRequest(channel, FMCQuerySettings.QueryType.Runway, text));
                 break;
+            case FmclrButton.FmcFunc.SetDepartureAirport:
+            case FmclrButton.FmcFunc.SetArrivalAirport:
+                if (AirportsDB.GetAirport(text) == null) FMCScreenRenderer.Instance.DisplayNotInDatabaseError();
+                else FMCDataWriter.WriteData(channel, text);
+                break;
             default:
                 FMCDataWriter.WriteData(channel, text);
                 break;

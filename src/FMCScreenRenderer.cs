@@ -9,6 +9,12 @@ public class FMCScreenRenderer : MonoBehaviour
 {
     public static FMCScreenRenderer Instance;
 
+    private static readonly FmclrButton.FmcFunc[] AirportChannels =
+    {
+        FmclrButton.FmcFunc.SetDepartureArrival, FmclrButton.FmcFunc.SetAlternateAirport,
+        FmclrButton.FmcFunc.SetDepartureAirport, FmclrButton.FmcFunc.SetArrivalAirport
+    };
+
     [SerializeField] private TextMeshProUGUI keypadText;
     [SerializeField] private TextMeshProUGUI titleText;
     [SerializeField] private CanvasGroup screenCanvasGroup;
@@ -67,7 +73,8 @@ public class FMCScreenRenderer : MonoBehaviour
 
     /// <summary>
     /// Each line takes its channel and label from the page, and shows the database's value or, where
-    /// that is empty, the flight plan's. A line that stays locked to its author is left as it is.
+    /// that is empty, the flight plan's. Airport lines always show the flight plan's airports, which
+    /// any of their pages may set or erase. A line that stays locked to its author is left as it is.
     /// </summary>
     public void DrawPage(FMCPage page)
     {
@@ -82,7 +89,8 @@ public class FMCScreenRenderer : MonoBehaviour
             reader.SetMainText(line != null ? line.label : "");
 
             string value = FMCDataRelay.instance.GetSelectedFMCDatabase().PullDataSave(channel).dataValue;
-            reader.SetSubText(string.IsNullOrEmpty(value) ? GlobalFlightData.Instance._flightplanProfile.GetDataString(channel) : value);
+            bool airportLine = Array.IndexOf(AirportChannels, channel) >= 0;
+            reader.SetSubText(airportLine || string.IsNullOrEmpty(value) ? GlobalFlightData.Instance._flightplanProfile.GetDataString(channel) : value);
         }
     }
 }

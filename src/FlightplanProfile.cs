@@ -540,7 +540,7 @@ public class FlightplanProfile
     }
 
     /// <summary>
-    /// Only the three airport pages read a value back; every other channel returns an empty string.
+    /// Only the airport lines read a value back; every other channel returns an empty string.
     /// </summary>
     public string GetDataString(FmclrButton.FmcFunc channel)
     {
@@ -554,6 +554,9 @@ public class FlightplanProfile
             case FmclrButton.FmcFunc.SetArrivalAirport:
                 rel = _route.GetArrivalAirport() != null ? _route.GetArrivalAirport().ident : "";
                 return rel;
+            case FmclrButton.FmcFunc.SetDepartureArrival:
+                rel = GetDataString(FmclrButton.FmcFunc.SetDepartureAirport) + "/" + GetDataString(FmclrButton.FmcFunc.SetArrivalAirport);
+                return rel == "/" ? emptyStr : rel;
             case FmclrButton.FmcFunc.SetAlternateAirport:
                 AirportJSON altAirport = _route.GetAlternateAirport();
                 string ICAO = altAirport != null ? altAirport.ident : "";

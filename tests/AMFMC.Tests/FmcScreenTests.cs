@@ -119,7 +119,11 @@ public class FmcScreenTests
     [Fact]
     public void FromToWithAlternateSetsItAndErasesADifferentCompanyRoute()
     {
-        Play("key M", "type OEDFOEMA", "click L1");
+        Play("key M", "type ZZZZYYYY", "click L1");
+        Assert.Equal("ZZZZYYYY", scene.Values[0].text);
+        Assert.Equal("NULLNULL00", FlightPlan.GetRoute().GetCompanyRoute().GetCoRouteID());
+
+        Play("type OEDFOEMA", "click L1");
         Assert.Equal("OEDF", FlightPlan.GetRoute().GetCompanyRoute().GetCoRouteDep().ident);
 
         Play("type OERK/OEJN/OEMA", "click R1");
@@ -132,10 +136,29 @@ public class FmcScreenTests
     [Fact]
     public void UnknownAirportShowsNotInDatabase()
     {
-        Play("key M", "type ZZZZ/OEJN", "click R1");
+        Play("key M", "key F4", "type ZZZZ", "click R2");
+        Assert.Equal("NOT IN DATABASE", scene.Scratchpad.text);
+        Assert.Equal("", scene.Values[7].text);
+
+        Play(Enumerable.Repeat("click CLR", "NOT IN DATABASE".Length).ToArray());
+        Play("key F1", "type ZZZZ/OEJN", "click R1");
         Assert.Equal("NOT IN DATABASE", scene.Scratchpad.text);
         Assert.Null(FlightPlan.GetRoute().GetDepartureAirport());
         Assert.Equal("INIT", scene.Title.text);
+    }
+
+    [Fact]
+    public void AirportLinesShowTheFlightPlansAirportsWhicheverPageSetThem()
+    {
+        Play("key M", "type OERK/OEJN", "click R1", "key F4", "type OEDF", "click R1", "key F1");
+        Assert.Equal("OEDF/OEJN", scene.Values[6].text);
+
+        Play("type OEMA/OEJN", "click R1", "key F4");
+        Assert.Equal("OEMA", scene.Values[6].text);
+
+        Play("key F1", "click CLR", "click R1", "key F4");
+        Assert.Equal("", scene.Values[6].text);
+        Assert.Equal("", scene.Values[7].text);
     }
 
     [Fact]
