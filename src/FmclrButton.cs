@@ -53,8 +53,8 @@ public class FmclrButton : FMCButton
         if (FMCClearButton.deletionMode == FMCClearButton.DeletionMode.LR)
         {
             FMCDataRelay.instance.GetSelectedFMCDatabase().EraseData(channel);
-            reader.SetSubText("");
             FMCScreenRenderer.Instance.ClearKeypad();
+            if (FMCController.Instance.GetCurrentPage() != null) FMCController.Instance.RefreshFMCPage();
             FMCClearButton.deletionMode = FMCClearButton.DeletionMode.Default;
             Debug.Log("Erased " + channel + " on " + reader.ButtonLRSide);
             return;

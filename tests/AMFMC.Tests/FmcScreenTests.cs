@@ -156,7 +156,11 @@ public class FmcScreenTests
         Play("type OEMA/OEJN", "click R1", "key F4");
         Assert.Equal("OEMA", scene.Values[6].text);
 
-        Play("key F1", "click CLR", "click R1", "key F4");
+        Play("key F1", "type OEMA", "click R2", "click CLR", "click R1");
+        Assert.Equal("", scene.Values[6].text);
+        Assert.Equal("", scene.Values[7].text);
+
+        Play("key F4");
         Assert.Equal("", scene.Values[6].text);
         Assert.Equal("", scene.Values[7].text);
     }
