@@ -157,9 +157,6 @@ public sealed class AircraftProfile
         performance.ConfigureA320();
     }
 
-    /// <summary>
-    /// DOW and OEW are not assigned here, so the field initialisers from declaration remain.
-    /// </summary>
     private void ConfigureA321()
     {
         _aircraftName = "Airbus A321-200";
@@ -168,6 +165,8 @@ public sealed class AircraftProfile
         _MLAW_KG = 77800;
 
         _ZFW_KG = 69400;
+        _DOW_KG = 48600;
+        _OEW_KG = 48500;
         _WINGSPAN_m = 34.10f;
         _LENGTH_m = 44.51f;
         _HEIGHT_m = 11.76f;

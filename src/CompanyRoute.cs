@@ -31,8 +31,8 @@ public class CompanyRoute
         // GlobalFlightData.Instance, and an end the flight plan lacks stays missing.
         if (CorruptedData())
         {
-            _CoRouteDepartureAirport = AirportsDB.GetAirport(GlobalFlightData.Instance._flightplanProfile.GetRoute().GetDepartureAirport()?.ident);
-            _CoRouteArrivalAirport = AirportsDB.GetAirport(GlobalFlightData.Instance._flightplanProfile.GetRoute().GetArrivalAirport()?.ident);
+            _CoRouteDepartureAirport ??= AirportsDB.GetAirport(GlobalFlightData.Instance._flightplanProfile.GetRoute().GetDepartureAirport()?.ident);
+            _CoRouteArrivalAirport ??= AirportsDB.GetAirport(GlobalFlightData.Instance._flightplanProfile.GetRoute().GetArrivalAirport()?.ident);
         }
 
         if (CorruptedData())

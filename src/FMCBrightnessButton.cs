@@ -24,11 +24,11 @@ public class FMCBrightnessButton : FMCButton
 
     /// <summary>
     /// This overrides FMCButton.Update without calling it, so the M key here replaces the keybind
-    /// handling and the lock expiry.
+    /// handling and the lock expiry. Only the Add button answers M, so one press acts once.
     /// </summary>
     protected override void Update()
     {
-        if (Input.GetKeyDown(KeyCode.M))
+        if (brightnessMode == BrightnessMode.Add && Input.GetKeyDown(KeyCode.M))
         {
             IncrementBrightness();
         }

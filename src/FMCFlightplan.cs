@@ -147,7 +147,7 @@ public class FMCFlightplan : MonoBehaviour, IFMCQuerier
         }
 
         // Clearing alt because we didn't pass an alternate in, we're clearing it.
-        if (json[0].ident != GlobalFlightData.Instance._flightplanProfile.GetRoute().GetDepartureAirport().ident)
+        if (result._JSdataset.Length < 3)
         {
             GlobalFlightData.Instance._flightplanProfile.GetRoute().SetAlternateAirport(null);
         }

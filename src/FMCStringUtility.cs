@@ -161,9 +161,9 @@ public class FMCStringUtility
 
     public static int GetMinutesFromZuluFormat(string Zulu)
     {
-        // The pattern is not anchored, so the digits can sit anywhere in the string. The
-        // characters at 0 to 3 are still parsed, and non-digits there make int.Parse throw.
-        string zuluRegex = @"[0-9]{4}";
+        // The pattern is anchored at the start, so the characters at 0 to 3 that are parsed are
+        // always digits.
+        string zuluRegex = @"^[0-9]{4}";
         bool cond = Regex.IsMatch(Zulu, zuluRegex);
         if (cond)
         {
@@ -210,7 +210,7 @@ public class FMCStringUtility
 
     /// <summary>
     /// Consecutive separators give empty entries, and a trailing separator adds no empty last
-    /// entry. An empty string makes the last-entry log throw, because results is empty.
+    /// entry. An empty string gives an empty array.
     /// </summary>
     public static string[] Separate(string wholeString, char separator)
     {
@@ -238,7 +238,7 @@ public class FMCStringUtility
             }
         }
 
-        Debug.Log("String Utility Separated: " + results[results.Count-1]);
+        if (results.Count > 0) Debug.Log("String Utility Separated: " + results[results.Count-1]);
 
         return results.ToArray();
     }

@@ -70,6 +70,10 @@ public class CockpitTests
         Assert.Equal(0, scene.SunLight.intensity, 3);
         Assert.Equal(Color.grey.r, scene.Clouds.color.r, 3);
         Assert.InRange(high.r, Color.grey.r + 0.001f, Color.white.r);
+
+        sun.eulerAngles = new Vector3(90, 0, 0);
+        scene.Run("wait 0.02");
+        Assert.Equal(Color.white.r, scene.Clouds.color.r, 2);
     }
 
     [Fact]

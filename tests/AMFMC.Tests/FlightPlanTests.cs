@@ -86,7 +86,7 @@ public class FlightPlanTests
         Assert.Equal(30030, a321.GetMaxFuel_kgs());
         Assert.Equal(93500, a321._MTOW_KG);
         Assert.Equal(220, a321._PAX_CAP);
-        Assert.Equal(0, a321.GetOEW_KG());
+        Assert.Equal((48600f, 48500f), (a321.GetDOW_KG(), a321.GetOEW_KG()));
 
         PerformanceProfile performance = new PerformanceProfile();
         performance.ConfigureA321();

@@ -33,6 +33,8 @@ public class FmcScreenTests
         Assert.Equal(0.9, scene.Screen.alpha, 3);
         Play("click BRT+", "click BRT+");
         Assert.Equal(1, scene.Screen.alpha, 3);
+        Play("click BRT-", "click BRT-", "key M");
+        Assert.Equal(0.9, scene.Screen.alpha, 3);
     }
 
     [Fact]
@@ -131,6 +133,8 @@ public class FmcScreenTests
         Assert.Null(FlightPlan.GetRoute().GetCompanyRoute().GetCoRouteDep());
         Play("click INIT");
         Assert.Equal("", scene.Values[0].text);
+        Play("type OERK/OEJN", "click R1");
+        Assert.Null(FlightPlan.GetRoute().GetAlternateAirport());
     }
 
     [Fact]

@@ -21,6 +21,7 @@ public class StringUtilityTests
         Assert.Equal("A/B", FMCStringUtility.SequenceStrings(new[] { "A", "B" }, '/'));
         Assert.Equal("", FMCStringUtility.SequenceStrings(new string[0], '/'));
         Assert.Equal(new[] { "OERK", "", "OEJN" }, FMCStringUtility.Separate("OERK//OEJN/", '/'));
+        Assert.Empty(FMCStringUtility.Separate("", '/'));
     }
 
     [Fact]
