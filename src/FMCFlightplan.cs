@@ -166,12 +166,12 @@ public class FMCFlightplan : MonoBehaviour, IFMCQuerier
 
             // The company route is erased if either departure or arrival differs from it, or when
             // there is none yet. This is an OR check, so a change to both airports also erases it.
-            bool depStatement = json[0].ident != coRouteDepAirportIcao;
-            bool arrStatement = json[1].ident != coRouteArrAirportIcao;
+            bool departureDiffers = json[0].ident != coRouteDepAirportIcao;
+            bool arrivalDiffers = json[1].ident != coRouteArrAirportIcao;
             
-            bool xorStatement = depStatement || arrStatement;
+            bool coRouteDiffers = departureDiffers || arrivalDiffers;
 
-            if (xorStatement)
+            if (coRouteDiffers)
             {
                 FMCDataRelay.instance.GetSelectedFMCDatabase().EraseData(FmclrButton.FmcFunc.SetCoRoute);
             }

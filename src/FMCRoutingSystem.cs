@@ -85,12 +85,12 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
         Waypoint OERK = new Waypoint("OERK", type: WaypointType.Airport);
         Waypoint KIA = new Waypoint("KIA", type: WaypointType.Vordme);
         Waypoint SID = new Waypoint("SID", type: WaypointType.User);
-        Waypoint RNBW = new Waypoint("ENROUTE1", type: WaypointType.User);
-        Waypoint XKOI = new Waypoint("ENROUTE2", type: WaypointType.User);
-        Waypoint FPM = new Waypoint("ENROUTE3", type: WaypointType.User);
-        Waypoint SPI = new Waypoint("ENROUTE4", type: WaypointType.User);
-        Waypoint IPK = new Waypoint("ENROUTE5", type: WaypointType.User);
-        Waypoint HORYN = new Waypoint("ENROUTE6", type: WaypointType.User);
+        Waypoint ENROUTE1 = new Waypoint("ENROUTE1", type: WaypointType.User);
+        Waypoint ENROUTE2 = new Waypoint("ENROUTE2", type: WaypointType.User);
+        Waypoint ENROUTE3 = new Waypoint("ENROUTE3", type: WaypointType.User);
+        Waypoint ENROUTE4 = new Waypoint("ENROUTE4", type: WaypointType.User);
+        Waypoint ENROUTE5 = new Waypoint("ENROUTE5", type: WaypointType.User);
+        Waypoint ENROUTE6 = new Waypoint("ENROUTE6", type: WaypointType.User);
         Waypoint STAR = new Waypoint("STAR", type: WaypointType.User);
         Waypoint IAF1 = new Waypoint("IAF1", type: WaypointType.Vordme);
         Waypoint OEJN = new Waypoint("OEJN", type: WaypointType.Airport);
@@ -100,12 +100,12 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
             OERK,
             KIA,
             SID,
-            RNBW,
-            XKOI,
-            FPM,
-            SPI,
-            IPK,
-            HORYN,
+            ENROUTE1,
+            ENROUTE2,
+            ENROUTE3,
+            ENROUTE4,
+            ENROUTE5,
+            ENROUTE6,
             STAR,
             IAF1,
             OEJN
@@ -120,11 +120,11 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
 
             // The altitude is picked from 5000 to 15000 inclusive and rounded down to a multiple
             // of 50, for example 7349 becomes 7300.
-            int longerAltitudeSeed = Random.Range(5000, 15001);
-            longerAltitudeSeed = (longerAltitudeSeed / 50) * 50;
+            int altitudeSeed = Random.Range(5000, 15001);
+            altitudeSeed = (altitudeSeed / 50) * 50;
 
             w.SetSpeedConstraint(speedSeed);
-            w.SetAltitudeConstraint(longerAltitudeSeed);
+            w.SetAltitudeConstraint(altitudeSeed);
 
             GlobalFlightData.Instance._flightplanProfile.GetRoute().AddWaypoint(w);
         }
@@ -205,20 +205,20 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
         // blanked, so they keep their old text.
         for (int b = 0; b <= waypointReaderSlots.Length - 1; b++)
         {
-            int compoundValue = b + scroller;
-            if (compoundValue > waypoints.Length - 1)
+            int waypointIndex = b + scroller;
+            if (waypointIndex > waypoints.Length - 1)
             {
                 continue;
             }
 
-            Waypoint workedWaypoint = waypoints[compoundValue];
+            Waypoint waypoint = waypoints[waypointIndex];
 
             // The time column is random on every redraw, and Range(30, 60) gives a value from 30
             // to 59.
             int seed = Random.Range(30, 60);
-            string append = workedWaypoint.WaypointName + string.Format("\t   00{0}z \t      {1}", seed, workedWaypoint.GetConstraintString());
+            string line = waypoint.WaypointName + string.Format("\t   00{0}z \t      {1}", seed, waypoint.GetConstraintString());
 
-            waypointReaderSlots[b].SetSubText(append);
+            waypointReaderSlots[b].SetSubText(line);
         }
     }
 
@@ -258,7 +258,7 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
     }
     #endregion
 
-    #region IFMCReaderAuthor Union
+    #region IFmcReaderLockAuthor
     /// <summary>
     /// Collects only the readers on channels FP1 to FP6, in the renderer's order. That order
     /// decides which waypoint goes in which slot.
@@ -271,15 +271,15 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
         {
             if (readers[a] != null)
             {
-                bool jump_0 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP1;
-                bool jump_1 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP2;
-                bool jump_2 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP3;
-                bool jump_3 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP4;
-                bool jump_4 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP5;
-                bool jump_5 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP6;
+                bool isFP1 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP1;
+                bool isFP2 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP2;
+                bool isFP3 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP3;
+                bool isFP4 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP4;
+                bool isFP5 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP5;
+                bool isFP6 = readers[a].GetUIReaderDataChannel() == FmclrButton.FmcFunc.FP6;
 
-                bool xorStatement = jump_0 || jump_1 || jump_2 || jump_3 || jump_4 || jump_5;
-                if (xorStatement)
+                bool isWaypointReader = isFP1 || isFP2 || isFP3 || isFP4 || isFP5 || isFP6;
+                if (isWaypointReader)
                 {
                     fittingReaders.Add(readers[a]);
                 }
@@ -297,11 +297,11 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
     {
         bool categoryValidation = FMCController.Instance.GetCurrentPage().GetFMCPageCategory() == FMCPage.FMCPageCategory.F_PLN;
         bool pageNumValidation = FMCScreenRenderer.GetPageNumber() == 1;
-        bool unappropriateConditions = !(categoryValidation && pageNumValidation);
+        bool offRoutingPage = !(categoryValidation && pageNumValidation);
 
         if (slaveReaders.Contains(reader))
         {
-            if (unappropriateConditions)
+            if (offRoutingPage)
             {
                 reader.UnlockAsAuthor(this);
                 Debug.LogWarning(GetUnlockMessage(reader));
@@ -312,7 +312,7 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
                 Debug.LogWarning(GetLockMessage(reader));
             }
         }
-        return unappropriateConditions || slaveReaders.Contains(reader) == false;
+        return offRoutingPage || slaveReaders.Contains(reader) == false;
     }
 
     /// <summary>
