@@ -10,7 +10,7 @@ public sealed class AircraftProfile
     /// <summary>
     /// Stays zero until a Configure method sets it.
     /// </summary>
-    private float _OEW_KG = 000000;
+    private float _OEW_KG = 0;
 
     private PerformanceProfile performance = new PerformanceProfile();
 

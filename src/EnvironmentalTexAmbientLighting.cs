@@ -88,9 +88,9 @@ public class EnvironmentalTexAmbientLighting : MonoBehaviour
         float dotResult_alpha = (dotResult > 0) ? dotResult : 0;
         float localalpha = 1 - dotResult_alpha;
 
-        // lerpRate is multiplied by 1 before Clamp01(dot) is subtracted; Color.Lerp clamps the
-        // factor to 0..1, so with a lerpRate of 1 the sun straight down gives the day colour.
-        Color newColor = Color.Lerp(GetColor("day"), GetColor("night"), lerpRate * 1f - Mathf.Clamp01(dotResult));
+        // Color.Lerp clamps the factor to 0..1, so with a lerpRate of 1 the sun straight down gives
+        // the day colour.
+        Color newColor = Color.Lerp(GetColor("day"), GetColor("night"), lerpRate - Mathf.Clamp01(dotResult));
 
         SetAmbientColor(newColor);
     }

@@ -86,7 +86,7 @@ public class FMCClearButton : FMCUIButton, IFMCClickable
                     // Clearing an empty keypad switches to LR mode and asks the user to pick an
                     // item. The return skips the reset to Default at the end.
                     SetMode(DeletionMode.LR);
-                    _controller.GetFMCRenderer().SetKeypad("Select item to delete.".ToUpper());
+                    _controller.GetFMCRenderer().SetKeypad("SELECT ITEM TO DELETE.");
                     return;
                 }
             }

@@ -24,12 +24,12 @@ public class FMCStringUtility
     {
         // This replaces the two-character text backslash-n and backslash-t, not real newline or
         // tab characters.
-        if (x.Contains(('\\')))
+        if (x.Contains('\\'))
         {
             if (x.Contains(@"\n")){x = x.Replace(@"\n", " ");}
             if (x.Contains(@"\t")){x = x.Replace(@"\t", " ");}
         }
-        if (x.Contains(('<')))
+        if (x.Contains('<'))
             x = x.Replace("<", " ");
         if (x.Contains('>'))
             x = x.Replace(">", " ");
@@ -72,8 +72,7 @@ public class FMCStringUtility
             try
             {
                 // Read and return the content of the file
-                string jsonContent = File.ReadAllText(path);
-                return jsonContent;
+                return File.ReadAllText(path);
             }
             catch (Exception e)
             {
@@ -98,9 +97,7 @@ public class FMCStringUtility
             // Takes the three digits after "FL". For example, "FL350" gives 350.
             string justints = _FL.Substring(2, 3);
 
-            int output = int.Parse(justints);
-
-            FL_out = output;
+            FL_out = int.Parse(justints);
 
             return true;
         }
@@ -124,8 +121,7 @@ public class FMCStringUtility
         {
             string justints = FL_STRING.Substring(2, 3);
 
-            int output = int.Parse(justints);
-            return output * 100;
+            return int.Parse(justints) * 100;
         }
         else
             return 0;
@@ -148,15 +144,14 @@ public class FMCStringUtility
 
     public static int MinutesToHoursMinutes(int mins, out int extraMins)
     {
-        float extraMin = mins % 60;
-        extraMins = (int)extraMin;
+        extraMins = mins % 60;
 
         // The division is on integers, so hrs is already whole. For example, 135 minutes gives 2
         // with extraMins 15.
-        float hrs = mins / 60;
+        int hrs = mins / 60;
         Debug.Log("Converted " + mins.ToString() + " MINS to " + hrs.ToString() + " HRS " + extraMins.ToString() + " MINS.");
 
-        return (int)hrs;
+        return hrs;
     }
 
     public static int GetMinutesFromZuluFormat(string Zulu)
@@ -203,9 +198,7 @@ public class FMCStringUtility
             parsedMinute = "0" + parsedMinute;
         }
 
-        string fuelandtime = (FUEL.ToString("F1") + "/" + parsedHour + parsedMinute);
-
-        return fuelandtime;
+        return FUEL.ToString("F1") + "/" + parsedHour + parsedMinute;
     }
 
     /// <summary>

@@ -136,11 +136,7 @@ public class FlightplanProfile
     public string GetCruiseFLFormatted()
     {
         // The value is kept as the flight level number; for example 350 gives "FL350".
-        int FL = cruiseFL;
-        string FL_formatted = FL.ToString();
-        FL_formatted = FL_formatted.Insert(0, "FL");
-
-        return FL_formatted;
+        return "FL" + cruiseFL;
     }
 
     public void SetCruiseFL( int FL )

@@ -212,11 +212,9 @@ namespace Code.AMFMC_Code.Flight_Plan
                 return false;
 
             bool atLeast2 = _waypoints.Count >= 2;
-            bool firstAirp = _waypoints[0].WaypointType == WaypointType.Airport; ;
+            bool firstAirp = _waypoints[0].WaypointType == WaypointType.Airport;
             bool lastAirp = _waypoints[_waypoints.Count - 1].WaypointType == WaypointType.Airport;
-            bool valid = (atLeast2 && firstAirp && lastAirp);
-
-            return valid;
+            return atLeast2 && firstAirp && lastAirp;
         }
 
         public void ClearAllWaypoints()

@@ -21,7 +21,6 @@ namespace Code.AMFMC_Code.Flight_Plan
 
             float DOW = ap.GetDOW_KG();
             Debug.Log(string.Format("DOW = {0}", DOW));
-            ;
             float CARGO = fp.GetCargo_kg();
             Debug.Log(string.Format("CARGO = {0}", CARGO));
 
