@@ -37,13 +37,13 @@ public class AmbientAudioManager : MonoBehaviour
     /// The button event passes the new mute state; true mutes, disables the source and shows the
     /// muted icon.
     /// </summary>
-    protected virtual void ToggleAmbientAudioMute(bool y)
+    protected virtual void ToggleAmbientAudioMute(bool muted)
     {
-        ambientAudioSource.mute = y;
+        ambientAudioSource.mute = muted;
         // Disabling the source stops playback entirely, so unmuting restarts it through enabling
         // rather than resuming where it left off.
-        ambientAudioSource.enabled = !y; //This line actually saves cpu! The mute flag isn't efficient.
-        image.sprite = GetSpriteForMuteState(y);
+        ambientAudioSource.enabled = !muted; //This line actually saves cpu! The mute flag isn't efficient.
+        image.sprite = GetSpriteForMuteState(muted);
     }
 
 }

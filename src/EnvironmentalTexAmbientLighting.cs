@@ -33,14 +33,14 @@ public class EnvironmentalTexAmbientLighting : MonoBehaviour
     public Color GetColor(string dayOrNight) {
         dayOrNight = dayOrNight.ToLower();
 
-        Color localDayAndNightCols = ( dayOrNight == "day") ? defaultCol : dimColor;
+        Color localDayOrNightColor = ( dayOrNight == "day") ? defaultCol : dimColor;
 
         // Reads from the global instance even when local colours are chosen, so Instance must be
         // set before this is called.
-        Color texellationDayAndNightColor = (dayOrNight == "day") ? GlobalTexEnvironmentalLighting.Instance.GetDayColor() 
+        Color globalDayOrNightColor = (dayOrNight == "day") ? GlobalTexEnvironmentalLighting.Instance.GetDayColor() 
             : GlobalTexEnvironmentalLighting.Instance.GetNightColor();
 
-        return  useGlobalTexAmbientColors ? texellationDayAndNightColor : localDayAndNightCols;
+        return  useGlobalTexAmbientColors ? globalDayOrNightColor : localDayOrNightColor;
     }
 
     void Awake()

@@ -97,9 +97,9 @@ public class FMCClearButton : FMCUIButton, IFMCClickable
     /// <summary>
     /// Skipped when fixedMode is set. The mode is static, so it is shared by every clear button.
     /// </summary>
-    protected virtual void SetMode(DeletionMode m)
+    protected virtual void SetMode(DeletionMode mode)
     {
         if (fixedMode) return;
-        deletionMode = m;
+        deletionMode = mode;
     }
 }

@@ -107,10 +107,10 @@ public class FMCFlightplan : MonoBehaviour, IFMCQuerier
     void ApplyDepartureArrival(FMCQueryResult result)
     {
         FmclrButton.FmcFunc channel = result._requestForThisResult.settings.channel;
-        FMCQuerySettings.QueryType qt = result._requestForThisResult.settings._queryType;
+        FMCQuerySettings.QueryType queryType = result._requestForThisResult.settings._queryType;
 
         if (channel != FmclrButton.FmcFunc.SetDepartureArrival) return;
-        if (qt != FMCQuerySettings.QueryType.Airport) return;
+        if (queryType != FMCQuerySettings.QueryType.Airport) return;
 
         // Expects at least two airports, departure first and then arrival; fewer entries make the
         // json[1] reads throw.
@@ -153,8 +153,8 @@ public class FMCFlightplan : MonoBehaviour, IFMCQuerier
         }
 
         // Moves the keypad text onto this field's sub-text and clears the keypad.
-        FMCScreenUIElement readerProcessing = FMCScreenRenderer.GetUIReader(channel);
-        readerProcessing.SetSubTextAndClear(FMCScreenRenderer.Instance.GetKeypadText());
+        FMCScreenUIElement reader = FMCScreenRenderer.GetUIReader(channel);
+        reader.SetSubTextAndClear(FMCScreenRenderer.Instance.GetKeypadText());
 
         // Handle DEP/ARR clear, as we are overriding it anyways.
         FMCDataRelay.instance.GetSelectedFMCDatabase().PullDataSave(channel)
@@ -184,8 +184,8 @@ public class FMCFlightplan : MonoBehaviour, IFMCQuerier
     void ApplyAlternate(FMCQueryResult result)
     {
         FmclrButton.FmcFunc channel = result._requestForThisResult.settings.channel;
-        FMCScreenUIElement readerProcessing = FMCScreenRenderer.GetUIReader(channel);
-        readerProcessing.SetSubTextAndClear(FMCScreenRenderer.Instance.GetKeypadText());
+        FMCScreenUIElement reader = FMCScreenRenderer.GetUIReader(channel);
+        reader.SetSubTextAndClear(FMCScreenRenderer.Instance.GetKeypadText());
         // The airport is looked up again by the typed ident rather than taken from the query
         // result.
         AirportJSON airport = AirportsDB.GetAirport(result._requestForThisResult.queriedStrings[0]);

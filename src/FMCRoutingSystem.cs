@@ -215,8 +215,8 @@ public class FMCRoutingSystem : MonoBehaviour, IFmcReaderLockAuthor
 
             // The time column is random on every redraw, and Range(30, 60) gives a value from 30
             // to 59.
-            int seed = Random.Range(30, 60);
-            string line = waypoint.WaypointName + string.Format("\t   00{0}z \t      {1}", seed, waypoint.GetConstraintString());
+            int minute = Random.Range(30, 60);
+            string line = waypoint.WaypointName + string.Format("\t   00{0}z \t      {1}", minute, waypoint.GetConstraintString());
 
             waypointReaderSlots[b].SetSubText(line);
         }

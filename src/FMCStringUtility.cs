@@ -20,23 +20,23 @@ public class FMCStringUtility
             .Replace("\u200B", ""); // Remove zero-width spaces
     }
 
-    public static string RemoveRichText(string x)
+    public static string RemoveRichText(string text)
     {
         // This replaces the two-character text backslash-n and backslash-t, not real newline or
         // tab characters.
-        if (x.Contains('\\'))
+        if (text.Contains('\\'))
         {
-            if (x.Contains(@"\n")){x = x.Replace(@"\n", " ");}
-            if (x.Contains(@"\t")){x = x.Replace(@"\t", " ");}
+            if (text.Contains(@"\n")){text = text.Replace(@"\n", " ");}
+            if (text.Contains(@"\t")){text = text.Replace(@"\t", " ");}
         }
-        if (x.Contains('<'))
-            x = x.Replace("<", " ");
-        if (x.Contains('>'))
-            x = x.Replace(">", " ");
+        if (text.Contains('<'))
+            text = text.Replace("<", " ");
+        if (text.Contains('>'))
+            text = text.Replace(">", " ");
         // Replace runs once, so runs of four or more spaces can still leave double spaces.
-        if (x.Contains("  "))
-            x = x.Replace("  ", " ");
-        return x;
+        if (text.Contains("  "))
+            text = text.Replace("  ", " ");
+        return text;
     }
 
     /// <summary>
@@ -95,9 +95,9 @@ public class FMCStringUtility
         if (isItValid)
         {
             // Takes the three digits after "FL". For example, "FL350" gives 350.
-            string justints = _FL.Substring(2, 3);
+            string levelDigits = _FL.Substring(2, 3);
 
-            FL_out = int.Parse(justints);
+            FL_out = int.Parse(levelDigits);
 
             return true;
         }
@@ -119,9 +119,9 @@ public class FMCStringUtility
         bool isItValid = Regex.IsMatch(FL_STRING, cAltRegex);
         if (isItValid)
         {
-            string justints = FL_STRING.Substring(2, 3);
+            string levelDigits = FL_STRING.Substring(2, 3);
 
-            return int.Parse(justints) * 100;
+            return int.Parse(levelDigits) * 100;
         }
         else
             return 0;
@@ -159,8 +159,8 @@ public class FMCStringUtility
         // The pattern is anchored at the start, so the characters at 0 to 3 that are parsed are
         // always digits.
         string zuluRegex = @"^[0-9]{4}";
-        bool cond = Regex.IsMatch(Zulu, zuluRegex);
-        if (cond)
+        bool isZulu = Regex.IsMatch(Zulu, zuluRegex);
+        if (isZulu)
         {
             string hrs = (Zulu[0].ToString() + Zulu[1].ToString());
             Debug.Log("Extracted " + hrs + " hours from " + Zulu + ".");

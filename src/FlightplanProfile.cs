@@ -199,7 +199,7 @@ public class FlightplanProfile
         return _engOutAccAltitude;
     }
 
-    public void SetEngOutAccAAltitude( int accAlt )
+    public void SetEngOutAccAltitude( int accAlt )
     {
         _engOutAccAltitude = accAlt;
     }
@@ -410,9 +410,9 @@ public class FlightplanProfile
             case FmclrButton.FmcFunc.SetDepartureArrival:
                 // Expects at least two airport matches in the input; with fewer, indexing matches
                 // throws.
-                MatchCollection matches2 = Regex.Matches(input, FMCRegex._airportRegex);
-                _route.SetDepartureAirport(AirportsDB.GetAirport(matches2[0].Value));
-                _route.SetArrivalAirport(AirportsDB.GetAirport( matches2[1].Value ));
+                MatchCollection airportMatches = Regex.Matches(input, FMCRegex._airportRegex);
+                _route.SetDepartureAirport(AirportsDB.GetAirport(airportMatches[0].Value));
+                _route.SetArrivalAirport(AirportsDB.GetAirport( airportMatches[1].Value ));
                 Debug.Log(string.Format("FP DEP/ARR: {0} & {1}", _route.GetDepartureAirport(), _route.GetArrivalAirport()));
                 break;
             case FmclrButton.FmcFunc.SetDepartureAirport:
@@ -438,8 +438,8 @@ public class FlightplanProfile
             case FmclrButton.FmcFunc.SetCruiseTemp:
                 // Despite the channel name, this sets the cruise level, and only when the flight
                 // level string is valid; otherwise the old value stays.
-                bool judgement = FMCStringUtility.GetCruiseAltitudeFromValidFlightLevelString(input, out int cruiseAltitude);
-                if (judgement) cruiseFL = cruiseAltitude;
+                bool validLevel = FMCStringUtility.GetCruiseAltitudeFromValidFlightLevelString(input, out int cruiseAltitude);
+                if (validLevel) cruiseFL = cruiseAltitude;
                 break;
             case FmclrButton.FmcFunc.SetFlightNumber:
                 _flightNumber = input;
@@ -457,11 +457,11 @@ public class FlightplanProfile
                 _groundTemperature = int.Parse(input);
                 break;
             case FmclrButton.FmcFunc.SetCoRoute:
-                string CoRouteIdMatchResult = input; //coROUTE is of XXXX#### format
+                string coRouteId = input; //coROUTE is of XXXX#### format
                 // Splits after the first four characters, for example "ABCDWXYZ" becomes
                 // "ABCD/WXYZ"; input shorter than four characters throws.
-                CoRouteIdMatchResult = CoRouteIdMatchResult.Insert(4, "/");
-                string[] corte_splits = FMCStringUtility.Separate( CoRouteIdMatchResult, '/' );
+                coRouteId = coRouteId.Insert(4, "/");
+                string[] corte_splits = FMCStringUtility.Separate( coRouteId, '/' );
 
                 // Only the first two parts are used, so the route number stays at the default 0.
                 _route.GetCompanyRoute().SetCoRouteID(AirportsDB.GetAirport(corte_splits[0]), AirportsDB.GetAirport(corte_splits[1]));

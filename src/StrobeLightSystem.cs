@@ -42,9 +42,9 @@ public class StrobeLightSystem : MonoBehaviour
     {
     }
 
-    protected virtual void ToggleStrobeLights(bool x)
+    protected virtual void ToggleStrobeLights(bool active)
     {
-        isStrobeActive = x;
+        isStrobeActive = active;
 
         // Turning off stops every coroutine on this component, not just the strobe, then forces
         // both lights dark so none is left lit mid-flash.

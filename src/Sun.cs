@@ -73,12 +73,12 @@ public class Sun : MonoBehaviour
 
     private void RandomizeEuler()
     {
-        float x = UnityEngine.Random.Range(0f, 360f);
+        float startAngle = UnityEngine.Random.Range(0f, 360f);
 
         // Scales motionVector by a random 0 to 360 so the starting angle lies only along its axes;
         // a zero vector leaves the sun at zero rotation.
-        Vector3 ori = motionVector * x; //Randomize the direction of the vector - keeping it constrained to its axes
-        transform.eulerAngles = ori;
+        Vector3 startEuler = motionVector * startAngle; //Randomize the direction of the vector - keeping it constrained to its axes
+        transform.eulerAngles = startEuler;
     }
 
     private void AnnounceRotation()

@@ -89,9 +89,9 @@ namespace Code.AMFMC_Code.Flight_Plan
             return _companyRoute;
         }
 
-        public void SetCompanyRoute(CompanyRoute corte)
+        public void SetCompanyRoute(CompanyRoute companyRoute)
         {
-            _companyRoute = corte;
+            _companyRoute = companyRoute;
         }            
 
         public void BuildCoRoute()
@@ -179,7 +179,7 @@ namespace Code.AMFMC_Code.Flight_Plan
                 return;
             }
 
-            string stoString = "Trimmed to: \n";
+            string trimmedList = "Trimmed to: \n";
 
             // If the same object appears twice, IndexOf finds the first occurrence, so the trim
             // keeps from the earliest one; for example, [A, B, C, D] directed to C becomes [C, D].
@@ -190,11 +190,11 @@ namespace Code.AMFMC_Code.Flight_Plan
             {
                 newList.Add(_waypoints[i]);
 
-                stoString += "\n "+_waypoints[i].WaypointName+" : "+_waypoints[i].WaypointType.ToString();
+                trimmedList += "\n "+_waypoints[i].WaypointName+" : "+_waypoints[i].WaypointType.ToString();
 
             }
 
-            Debug.Log(string.Format("Direct to waypoint: {0}. New Waypoint list: \n{1}", waypoint, stoString));
+            Debug.Log(string.Format("Direct to waypoint: {0}. New Waypoint list: \n{1}", waypoint, trimmedList));
             // A new list replaces the old one rather than being trimmed in place. The first entry
             // is now the chosen waypoint, so unless it is an airport, ValidRouteStructure turns
             // false and GetDepartureWaypoint returns null.
